@@ -38,15 +38,15 @@ namespace DrawerSample
 			// Inflate only when no recycled row is passed in. A reused row keeps its previous text
 			// and images, so every field below must be set on each call.
 			if (item == null)
-				item = LayoutInflater.From(mContext).Inflate(Resource.Layout.MyListViewRow, null, false);
+				item = LayoutInflater.From(mContext).Inflate(Resource.Layout.listview_row, null, false);
 
-			var txtView = item.FindViewById<TextView>(Resource.Id.txtView);
+			var txtView = item.FindViewById<TextView>(Resource.Id.txtName);
 			txtView.Text = mItems[position].FirstName;
-			var imgViewBefore = item.FindViewById<ImageView>(Resource.Id.imgViewBefore);
-			var imgViewAferr = item.FindViewById<ImageView>(Resource.Id.imgViewAfter);
+			var imgViewBefore = item.FindViewById<ImageView>(Resource.Id.imageView1);
+			var imgViewAferr = item.FindViewById<ImageView>(Resource.Id.imageView2);
 			// Returns 0 when no drawable of this name exists in that package. This lookup runs on
 			// every row.
-			var imgPic = mContext.Resources.GetIdentifier("arrowright", "drawable", "com.solsalio.skinsforminecraft");
+			var imgPic = mContext.Resources.GetIdentifier("arrowright", "drawable", mContext.PackageName);
 			imgViewBefore.SetImageResource(mItems[position].imageViews);
 			imgViewAferr.SetImageResource(imgPic);
 			return item;
@@ -64,5 +64,9 @@ namespace DrawerSample
 		public int imageViews { get; set; }
 	}
 	public delegate void ActionBarDrawerChangedEventHandler(object s, ActionBarDrawerEventArgs e);
+
+	public class ActionBarDrawerEventArgs : System.EventArgs
+	{
+	}
 
 }
