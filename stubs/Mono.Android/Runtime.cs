@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Android.Runtime
 {
-	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Constructor | AttributeTargets.Property)]
+	[AttributeUsage(AttributeTargets.Interface | AttributeTargets.Method)]
 	public sealed class RegisterAttribute : Attribute
 	{
 		public RegisterAttribute(string name, string signature, string connector)
