@@ -29,11 +29,6 @@ namespace Android.Content
 		{
 			get { return Path.GetDirectoryName(GetType().Assembly.Location); }
 		}
-
-		internal Type ResourceClass
-		{
-			get { return GetType().Assembly.GetTypes().First(t => t.Name == "Resource" && t.IsDefined(typeof(GeneratedCodeAttribute), false)); }
-		}
 	}
 }
 
@@ -42,10 +37,12 @@ namespace Android.Content.Res
 	public class Resources : Java.Lang.Object
 	{
 		readonly Context context;
+		readonly Type[] table;
 
 		internal Resources(Context context)
 		{
 			this.context = context;
+			table = context.GetType().Assembly.GetTypes().First(t => t.Name == "Resource" && t.IsDefined(typeof(GeneratedCodeAttribute), false)).GetNestedTypes();
 		}
 
 		// The build hands aapt each resource name lowercased, so a name is found whatever its case.
@@ -53,14 +50,14 @@ namespace Android.Content.Res
 		{
 			if (defPackage != context.PackageName)
 				return 0;
-			var type = context.ResourceClass.GetNestedTypes().FirstOrDefault(t => string.Equals(t.Name, defType, StringComparison.OrdinalIgnoreCase));
+			var type = table.FirstOrDefault(t => string.Equals(t.Name, defType, StringComparison.OrdinalIgnoreCase));
 			var field = type?.GetFields().FirstOrDefault(f => IsId(f) && string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase));
 			return field == null ? 0 : (int)field.GetRawConstantValue();
 		}
 
 		public string GetResourceEntryName(int resid)
 		{
-			return context.ResourceClass.GetNestedTypes().SelectMany(t => t.GetFields()).First(f => IsId(f) && (int)f.GetRawConstantValue() == resid).Name;
+			return table.SelectMany(t => t.GetFields()).First(f => IsId(f) && (int)f.GetRawConstantValue() == resid).Name;
 		}
 
 		static bool IsId(FieldInfo field)
