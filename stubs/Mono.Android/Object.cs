@@ -34,6 +34,11 @@ namespace Java.Lang
 
 		public void Dispose()
 		{
+			Dispose(true);
+		}
+
+		protected virtual void Dispose(bool disposing)
+		{
 			JavaVM.DeleteRef(Handle);
 			Handle = IntPtr.Zero;
 		}

@@ -85,6 +85,16 @@ namespace Android.Runtime
 			JavaVM.DeleteRef(jobject);
 		}
 
+		public static IntPtr NewGlobalRef(IntPtr jobject)
+		{
+			return JavaVM.NewRef(JavaVM.Target(jobject));
+		}
+
+		public static void DeleteGlobalRef(IntPtr jobject)
+		{
+			JavaVM.DeleteRef(jobject);
+		}
+
 		public static IntPtr GetObjectClass(IntPtr jobject)
 		{
 			return JavaVM.NewRef(JavaVM.GetClass(jobject));
