@@ -14,7 +14,7 @@ namespace Java.Lang
 
 		public Object(IntPtr handle, JniHandleOwnership transfer)
 		{
-			Handle = transfer == JniHandleOwnership.DoNotTransfer ? JavaVM.NewRef(JavaVM.Target(handle)) : handle;
+			Handle = transfer == JniHandleOwnership.DoNotTransfer ? JNIEnv.NewGlobalRef(handle) : handle;
 		}
 
 		public IntPtr Handle { get; private set; }
