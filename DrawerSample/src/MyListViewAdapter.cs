@@ -43,12 +43,12 @@ namespace DrawerSample
 			var txtView = item.FindViewById<TextView>(Resource.Id.txtName);
 			txtView.Text = mItems[position].FirstName;
 			var imgViewBefore = item.FindViewById<ImageView>(Resource.Id.imageView1);
-			var imgViewAferr = item.FindViewById<ImageView>(Resource.Id.imageView2);
+			var imgViewAfter = item.FindViewById<ImageView>(Resource.Id.imageView2);
 			// Returns 0 when no drawable of this name exists in that package. This lookup runs on
 			// every row.
 			var imgPic = mContext.Resources.GetIdentifier("arrowright", "drawable", mContext.PackageName);
 			imgViewBefore.SetImageResource(mItems[position].imageViews);
-			imgViewAferr.SetImageResource(imgPic);
+			imgViewAfter.SetImageResource(imgPic);
 			return item;
 		}
 	}
