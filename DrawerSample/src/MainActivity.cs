@@ -15,9 +15,9 @@ namespace DrawerSample
 
 			var items = new List<Person>
 			{
-				new Person { FirstName = "Aang", imageViews = Resource.Drawable.Aang_small },
-				new Person { FirstName = "Adam", imageViews = Resource.Drawable.Adam_small },
-				new Person { FirstName = "Alex", imageViews = Resource.Drawable.Alex_small },
+				new Person { FirstName = "Aang", ImageResourceId = Resource.Drawable.Aang_small },
+				new Person { FirstName = "Adam", ImageResourceId = Resource.Drawable.Adam_small },
+				new Person { FirstName = "Alex", ImageResourceId = Resource.Drawable.Alex_small },
 			};
 			var listView = FindViewById<ListView>(Resource.Id.listView1);
 			listView.Adapter = new MyListViewAdapter(this, items);

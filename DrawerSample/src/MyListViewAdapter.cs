@@ -47,7 +47,7 @@ namespace DrawerSample
 			// Returns 0 when no drawable of this name exists in that package. This lookup runs on
 			// every row.
 			var imgPic = mContext.Resources.GetIdentifier("arrowright", "drawable", mContext.PackageName);
-			imgViewBefore.SetImageResource(mItems[position].imageViews);
+			imgViewBefore.SetImageResource(mItems[position].ImageResourceId);
 			imgViewAfter.SetImageResource(imgPic);
 			return item;
 		}
@@ -61,7 +61,7 @@ namespace DrawerSample
 		/// <summary>
 		/// A drawable resource id, passed to SetImageResource for the left icon.
 		/// </summary>
-		public int imageViews { get; set; }
+		public int ImageResourceId { get; set; }
 	}
 	public delegate void ActionBarDrawerChangedEventHandler(object s, ActionBarDrawerEventArgs e);
 
