@@ -2,9 +2,6 @@ using System;
 using Android.Runtime;
 
 namespace Android.Gms.Ads.Purchase {
-	/// <summary>
-	/// Java instances are wrapped by the named invoker type.
-	/// </summary>
 	[Register ("com/google/android/gms/ads/purchase/PlayStorePurchaseListener", "", "Android.Gms.Ads.Purchase.IPlayStorePurchaseListenerInvoker")]
 	public interface IPlayStorePurchaseListener : IJavaObject, IDisposable {
 		/// <summary>
